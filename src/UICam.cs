@@ -6,7 +6,7 @@ public class UICam : MonoBehaviour {
 
 	void Start () 
 	{
-		var NUIRoot=this.gameObject.GetComponent<UIRoot>();
+		var NUIRoot=gameObject.GetComponent<UIRoot>();
 		
 		BT_L=GameObject.Find ("P_BT_L");BT_R=GameObject.Find ("P_BT_R");
        NUIRoot.manualHeight=640;NUIRoot.minimumHeight=640;NUIRoot.maximumHeight=1280;	
@@ -25,16 +25,16 @@ public class UICam : MonoBehaviour {
 			CCam.orthographicSize=1.5f;
 		// The height/width ratio picks the orthographic size. For example, 1920/1080 ≈ 1.78 gives
 		// 1.5. Beyond 1.78 the size is the ratio minus 0.3, so 2400/1080 ≈ 2.22 gives about 1.92.
-		if(((float)Screen.height/(float)Screen.width)<=1.34f)
+		if(((float)Screen.height/Screen.width)<=1.34f)
 		{CCam.orthographicSize=1.4f;}
-		else if(((float)Screen.height/(float)Screen.width)<=1.50f)
+		else if(((float)Screen.height/Screen.width)<=1.50f)
 		{CCam.orthographicSize=1.433f;}
-		else if(((float)Screen.height/(float)Screen.width)<=1.60f)
+		else if(((float)Screen.height/Screen.width)<=1.60f)
 		{CCam.orthographicSize=1.466f;}
-		else if(((float)Screen.height/(float)Screen.width)<=1.78f)
+		else if(((float)Screen.height/Screen.width)<=1.78f)
 		{CCam.orthographicSize=1.5f;}
 		else
-		{CCam.orthographicSize=((float)Screen.height/(float)Screen.width)-0.3f;}
+		{CCam.orthographicSize=((float)Screen.height/Screen.width)-0.3f;}
 		}
 		else
 		{
