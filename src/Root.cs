@@ -117,7 +117,7 @@ public class Root : MonoBehaviour
 			// which is 1 << 9, so only layer 9 is drawn, one second later.
 			GO_UICam.GetComponent<Camera>().cullingMask=0;
 			audio.PlayOneShot(SCam);
-			StartCoroutine(ScreenshotManager.Save("AniCam"+"", "AnimalCam", false));
+			StartCoroutine(ScreenshotManager.Save("AniCam", "AnimalCam", false));
 			Invoke("CamOn",1);
 		}
 		
@@ -177,7 +177,7 @@ public class Root : MonoBehaviour
 			GO_Shadow.SetActive(false);
 			BT_Shadow.GetComponentInChildren<UILabel>().text="OFF";
 			}
-			else if(!CK_SHD)
+			else
 			{
 				CK_SHD=true;
 			GO_Shadow.SetActive(true);
